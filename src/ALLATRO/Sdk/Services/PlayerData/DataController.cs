@@ -1,0 +1,24 @@
+using UnityEngine;
+
+using Newtonsoft.Json;
+
+using ALLATRO.Sdk.Services.Interfaces;
+#if !UNITY_WEBGL
+using ALLATRO.Sdk.Http;
+#endif
+
+using ALLATRO.Sdk.Utils;
+
+namespace ALLATRO.Sdk.Services.PlayerData
+{
+  public abstract class DataController
+  {
+    protected PlayerDataManager manager;
+    public DataController(PlayerDataManager manager)
+    {
+      this.manager = manager;
+    }
+
+    public abstract Snapshot GetSnapshot();
+  }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public abstract class LevelOffer : ScriptableObject
+{
+    public int id;
+    public string sku;
+    public string namePackage;
+    public string infoPackage;
+    public float time;
+    public string pricePackage;
+    public abstract void GetPricePackage();
+    public abstract void BuyPackageId(string skuID);
+    public abstract void ResultDailyOffer();
+}
