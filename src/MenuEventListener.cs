@@ -13,6 +13,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using com.miralio.sdkminigame;
+using Newtonsoft.Json.Linq;
 
 #endregion
 
@@ -463,6 +464,7 @@ public class MenuEventListener : MonoBehaviour
 
 	void Start ()
 	{
+		Singleton<DataManager>.Instance.PlayerDataManager.RegisterListener (OnLoad, OnSave, OnDataConflict);
 		Constants.loseCount = 0;
 		LoadMoreGame ();
 		StartCoroutine (WaitReceiveEnergy ());
@@ -1463,6 +1465,9 @@ public class MenuEventListener : MonoBehaviour
 	#region GOOGLE_PLAY_GAME
 	private void OnLoad (int statusCode, object data)
 	{
+		// The stored snapshot's data comes back from JSON as a JObject.
+		ReadData (data == null ? null : JObject.FromObject (data).ToObject<PlayerData> ());
+		SetData ();
 	}
 
 	private void OnSave (int statusCode)

@@ -3,9 +3,9 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Single scene-surviving hub. It builds the ad, Firebase, purchase and Facebook controllers once,
-/// passes every ad event to EventListenser and reports purchases to InappListenser by product
-/// index.
+/// Single scene-surviving hub. It builds the ad, Firebase, Game Center, purchase and Facebook
+/// controllers once, passes every ad event to EventListenser and reports purchases to
+/// InappListenser by product index; StaticScriptor listens to both.
 /// </summary>
 public class PluginController : MonoBehaviour, IGoogleAdsCallback, IInappPurchaseCallback {
 	//-----------------------------------------------
@@ -128,6 +128,9 @@ public class PluginController : MonoBehaviour, IGoogleAdsCallback, IInappPurchas
 		//- Setup Firebase
 		FirebaseControl			= new FirebaseControl();
 
+		//- Setup GameCenter
+		GameCenterControl			= new GameCenterControl();
+
 		//- Setup Inapp purchase
 		InappPurchaseControl			= new InappPurchaseControl();
 		InappPurchaseControl.SetListenser (this);
@@ -135,6 +138,10 @@ public class PluginController : MonoBehaviour, IGoogleAdsCallback, IInappPurchas
 		//- Setup Facebook
 		FacebookControl			= new FacebookControl();
 		FacebookControl.Init();
+
+		//- Listeners
+		EventListenser += StaticScriptor.ExcecuteActionMainThread_Ads;
+		InappListenser += StaticScriptor.ExcecuteActionMainThread_Inapp;
 	}
 
 	void OnDestroy() {

@@ -3,9 +3,6 @@ using UnityEngine;
 using Newtonsoft.Json;
 
 using ALLATRO.Sdk.Services.Interfaces;
-#if !UNITY_WEBGL
-using ALLATRO.Sdk.Http;
-#endif
 
 using ALLATRO.Sdk.Utils;
 

@@ -21,6 +21,10 @@ namespace ALLATRO.Sdk.Services.PlayerData
 
     private LocalDataController localDataController;
 
+    private Action<int, object> onLoad;
+    private Action<int> onSave;
+    private Action<object, object> onDataConflict;
+
     void Awake()
     {
     }
@@ -35,6 +39,9 @@ namespace ALLATRO.Sdk.Services.PlayerData
 
     public void RegisterListener(Action<int, object> onLoad, Action<int> onSave, Action<object, object> onDataConflict)
     {
+      this.onLoad = onLoad;
+      this.onSave = onSave;
+      this.onDataConflict = onDataConflict;
     }
 
     public void Initialize (int playerId=0)
@@ -55,6 +62,12 @@ namespace ALLATRO.Sdk.Services.PlayerData
         localDataController = new LocalDataController(this);
       }
       localDataController.Load(1, 1);
+      // 404 with null data when nothing is saved yet.
+      Snapshot snapshot = localDataController.GetSnapshot();
+      if (onLoad != null)
+      {
+        onLoad(snapshot != null ? 200 : 404, snapshot != null ? snapshot.data : null);
+      }
     }
 
     public void SavePlayerData(object playerData)
@@ -65,7 +78,12 @@ namespace ALLATRO.Sdk.Services.PlayerData
         {
           string dataToSave = null;
 
-          localDataController.Save(playerData, userId, playerId, out dataToSave);
+          // The same ids (1, 1) as Initialize and LoadPlayerData read with.
+          localDataController.Save(playerData, 1, 1, out dataToSave);
+          if (onSave != null)
+          {
+            onSave(200);
+          }
         }
         catch (Exception)
         {

@@ -1,0 +1,7 @@
+namespace ALLATRO.Sdk.Services.Interfaces
+{
+  public enum AuthenticationProvider
+  {
+    GOOGLE
+  }
+}

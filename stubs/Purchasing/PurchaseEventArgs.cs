@@ -1,0 +1,13 @@
+// Stand-in for Unity IAP's PurchaseEventArgs (Unity IAP is not available here).
+namespace UnityEngine.Purchasing
+{
+	public class PurchaseEventArgs
+	{
+		public Product purchasedProduct { get; private set; }
+
+		internal PurchaseEventArgs (Product purchasedProduct)
+		{
+			this.purchasedProduct = purchasedProduct;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for LeanTween's LeanTweenType (LeanTween is not available here).
+public enum LeanTweenType
+{
+	linear,
+	easeInOutElastic
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's SceneManager (engine not available here): no scene loads, the one asked for is remembered in EngineHost.LoadedScene.
+namespace UnityEngine.SceneManagement
+{
+	public static class SceneManager
+	{
+		public static void LoadScene (string sceneName) => EngineHost.LoadedScene = sceneName;
+	}
+}

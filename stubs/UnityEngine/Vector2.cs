@@ -1,0 +1,15 @@
+// Stand-in for Unity's Vector2 (engine not available here).
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x, y;
+
+		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+
+		public static Vector2 zero => new Vector2 (0, 0);
+
+		public static implicit operator Vector2 (Vector3 v) => new Vector2 (v.x, v.y);
+		public static implicit operator Vector3 (Vector2 v) => new Vector3 (v.x, v.y, 0);
+	}
+}
