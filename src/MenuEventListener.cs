@@ -455,7 +455,7 @@ public class MenuEventListener : MonoBehaviour
 				int random = randomList [UnityEngine.Random.Range (0, randomList.Count)];
 				int cardCount = Constants.GetCardCollectPlane (random) + 15;
 				Constants.SetCardCollectPlane (random, cardCount);
-				DialogSocial.instance.ShowDialog ("[7h-10h] Receiced 15 " + LoadJsonUpgrade.instance.namePlane [random] + " cards successful!");
+				DialogSocial.instance.ShowDialog ("[17h-19h] Receiced 15 " + LoadJsonUpgrade.instance.namePlane [random] + " cards successful!");
 				CheckItemContent ();
 				Constants.SetReceiveCard2 (1);
 			}

@@ -258,9 +258,9 @@ public class UIListItem : MonoBehaviour
 					Constants.totalSupportClick.Value += 3;
 					Constants.SetSupport(Constants.totalSupportClick);
 					MenuEventListener.instance.UpdateText();
-					CheckEnableButton();
 					Constants.isReduce10Percent = false;
 					SetCost();
+					CheckEnableButton();
 					DialogSocial.instance.ShowDialog("3 GALACTIC CREWS SUCCESSFULLY RECEIVED !");
 				}else
 				{
@@ -276,9 +276,9 @@ public class UIListItem : MonoBehaviour
 					Constants.totalShieldClick.Value += 3;
 					Constants.SetShield(Constants.totalShieldClick);
 					MenuEventListener.instance.UpdateText();
-					CheckEnableButton();
 					Constants.isReduce10Percent = false;
 					SetCost();
+					CheckEnableButton();
 					DialogSocial.instance.ShowDialog("3 SHIELDS SUCCESSFULLY RECEIVED !");
 				}else
 				{
@@ -297,9 +297,9 @@ public class UIListItem : MonoBehaviour
 					Constants.currentTimeX2Coin += 43200;
 					Constants.SetTimeX2Coin(Constants.currentTimeX2Coin);
 					MenuEventListener.instance.UpdateText();
-					CheckEnableButton();
 					Constants.isReduce10Percent = false;
 					SetCost();
+					CheckEnableButton();
 					DialogSocial.instance.ShowDialog("X2 GOLDS IN 12H SUCCESSFULLY RECEIVED !");
 				}else
 				{
@@ -379,9 +379,9 @@ public class UIListItem : MonoBehaviour
                 SDKManager.instance.LogScreenGoogleAnalytics("Buy 5000 Gold pack");
 				StaticScriptor.AddGold(5000);
 				MenuEventListener.instance.UpdateText();
-				CheckEnableButton();
 				Constants.isReduce10Percent = false;
 				SetCost();
+				CheckEnableButton();
 				DialogSocial.instance.ShowDialog("5000 GOLD SUCCESSFULLY RECEIVED !");
 			}else
 			{
@@ -395,9 +395,9 @@ public class UIListItem : MonoBehaviour
                 SDKManager.instance.LogScreenGoogleAnalytics("Buy 10000 Gold pack");
 				StaticScriptor.AddGold(10000);
 				MenuEventListener.instance.UpdateText();
-				CheckEnableButton();
 				Constants.isReduce10Percent = false;
 				SetCost();
+				CheckEnableButton();
 				DialogSocial.instance.ShowDialog("10000 GOLD SUCCESSFULLY RECEIVED !");
 			}else
 			{
@@ -411,9 +411,9 @@ public class UIListItem : MonoBehaviour
                 SDKManager.instance.LogScreenGoogleAnalytics("Buy 15000 Gold pack");
 				StaticScriptor.AddGold(15000);
 				MenuEventListener.instance.UpdateText();
-				CheckEnableButton();
 				Constants.isReduce10Percent = false;
 				SetCost();
+				CheckEnableButton();
 				DialogSocial.instance.ShowDialog("15000 GOLD SUCCESSFULLY RECEIVED !");
 			}else
 			{
