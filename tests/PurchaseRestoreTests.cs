@@ -46,11 +46,11 @@ public class PurchaseRestoreTests : MenuTest
 	}
 
 	[Fact]
-	public void StartKeepsDefaultPricesOutsideTheStoreAndAnExpiredSubscriptionSetsVip ()
+	public void StartShowsEveryProductsStorePriceAndAnExpiredSubscriptionSetsVip ()
 	{
 		UnityPurchasing.PayForTest (SKU_VIP, DateTime.UtcNow.AddDays (-10));
 		GameScene scene = Build ();
-		Assert.Equal ("0.99 USD", InAppPurchaseController.instance.textEnergy1);
+		Assert.Equal ("$0.99", InAppPurchaseController.instance.textEnergy1);
 		Assert.Equal (1, Constants.GetVip ());
 		Assert.True (PlayerPrefs.HasKey ("vipTime"));
 		Assert.True (scene.Get<UIItemControl> ().bgBlackVip.activeSelf);

@@ -12,7 +12,9 @@ public class StoreTests : MenuTest
 		UIListItem shop = scene.Get<UIListItem> ();
 		shop.BuyCrystalClick (2);
 		shop.RemoveAdsClick ();
+		shop.BuyEnergyClick (1);
 		Assert.Equal (0, Constants.GetCrystal ());
+		Assert.Equal (100, Constants.GetEnergy ());
 		Assert.False (shop.popupSuccess.activeSelf);
 		Assert.True (AdmobController.instance.bannerShown);
 
@@ -27,6 +29,9 @@ public class StoreTests : MenuTest
 		Assert.True (AdmobController.instance.isAdsPurchased);
 		Assert.False (AdmobController.instance.bannerShown);
 		Assert.False (scene.Get<UIItemControl> ().removeAdsBanner.activeSelf);
+
+		UnityPurchasing.PayForTest ("com.miralio.galaxy.energy1");
+		Assert.Equal (115, Constants.GetEnergy ());
 	}
 
 	[Fact]
@@ -125,6 +130,8 @@ public class StoreTests : MenuTest
 		Assert.Equal (InAppPurchaseController.instance.txtPack_x2Gold, offers.txtPrice.text);
 		Assert.True (ui.panelLeveOffer.activeSelf);
 
+		scene.Get<UIListItem> ().BuyOfferClick (2);
+		Assert.Equal (0, PlayerPrefs.GetInt ("X2Gold"));
 		UnityPurchasing.PayForTest (offers.levelOffer [1].sku);
 		Assert.Equal (1, PlayerPrefs.GetInt ("X2Gold"));
 		Assert.Equal (1, offers.GetOfferPurchased (1));
@@ -163,7 +170,7 @@ public class StoreTests : MenuTest
 		DailyBonusOffer daily = scene.Get<DailyBonusOffer> ();
 		Assert.True (daily.panelDailyOffer.activeSelf);
 		Assert.Same (daily.dailyOffers [DateTime.Now.DayOfYear % 4], daily.dailyOfferPackage);
-		Assert.Equal (daily.dailyOfferPackage.pricePackage, daily.txtPrice.text);
+		Assert.Equal ("$0.99", daily.txtPrice.text);
 
 		daily.panelDailyOffer.SetActive (false);
 		scene.Get<DailyRewardController> ().ShowDailyOffer ();

@@ -26,23 +26,20 @@ namespace UnityEngine.Purchasing
 		/// <summary>
 		/// For tests only; nothing in src/, example/ or a setting may call it. Marks the product as paid by the
 		/// account (purchaseTime defaults to now) and, if a store is initialized, gives the product its receipt
-		/// and calls the listener's ProcessPurchase. An id that was not added gets a Consumable product.
+		/// and calls the listener's ProcessPurchase. An id that the app did not add is ignored, as a store would.
 		/// </summary>
 		public static void PayForTest (string productId, DateTime? purchaseTime = null)
 		{
+			if (store != null && store.products.WithID (productId) == null) {
+				return;
+			}
 			owned [productId] = purchaseTime ?? DateTime.UtcNow;
 			pending.Add (productId);
 			if (store == null) {
 				return;
 			}
 			Product product = store.products.WithID (productId);
-			if (product == null) {
-				List<Product> all = new List<Product> (store.products.all);
-				all.Add (MakeProduct (new ProductDefinition (productId, ProductType.Consumable)));
-				store.products.all = all.ToArray ();
-			} else {
-				product.receipt = ReceiptFor (product.definition);
-			}
+			product.receipt = ReceiptFor (product.definition);
 			DeliverPending ();
 		}
 
@@ -61,7 +58,10 @@ namespace UnityEngine.Purchasing
 			string[] ids = pending.ToArray ();
 			pending.Clear ();
 			foreach (string id in ids) {
-				store.listener.ProcessPurchase (new PurchaseEventArgs (store.products.WithID (id)));
+				Product product = store.products.WithID (id);
+				if (product != null) {
+					store.listener.ProcessPurchase (new PurchaseEventArgs (product));
+				}
 			}
 		}
 
