@@ -29,12 +29,16 @@ public class GameScene
 		return component;
 	}
 
-	static T Offer<T> (string skuConstant) where T : ScriptableObject
+	static string Sku (string skuConstant)
+	{
+		return (string)typeof(InAppPurchaseController).GetField (skuConstant, BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
+	}
+
+	static T Offer<T> (string skuConstant, string name) where T : ScriptableObject
 	{
 		T offer = ScriptableObject.CreateInstance<T> ();
-		string sku = skuConstant == null ? string.Empty
-			: (string)typeof(InAppPurchaseController).GetField (skuConstant, BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
-		typeof(T).GetField ("sku").SetValue (offer, sku);
+		typeof(T).GetField ("sku").SetValue (offer, skuConstant == null ? string.Empty : Sku (skuConstant));
+		typeof(T).GetField ("namePackage").SetValue (offer, name);
 		return offer;
 	}
 
@@ -51,6 +55,10 @@ public class GameScene
 		scene.Add<SDKManager> ();
 		scene.Add<AdmobController> ();
 		scene.Add<PlayGameServiceManager> ();
+		// The hub's inspector lists the in-app product ids: the store's crystal products.
+		List<string> inapp = new List<string> { Sku ("SKU_CRYSTAL1"), Sku ("SKU_CRYSTAL2"), Sku ("SKU_CRYSTAL3") };
+		scene.Get<PluginController> ().InappAndroidCodes = inapp;
+		scene.Get<PluginController> ().InappIOSCodes = new List<string> (inapp);
 		scene.ActivateAll ();
 		EngineHost.Step ();
 
@@ -68,23 +76,29 @@ public class GameScene
 		};
 		scene.Get<SocialController> ().uiLevelOffer = scene.Get<UILevelOffer> ();
 		scene.Get<MenuEventListener> ().dailyMissionPanel = scene.Get<DailyMission> ();
+		// One daily-offer panel and one not-enough popup, which both scripts reference.
+		scene.Get<MenuEventListener> ().dailyOfferPanel = scene.Get<DailyBonusOffer> ().panelDailyOffer;
+		scene.Get<MenuEventListener> ().popupNotEnough = scene.Get<UIListItem> ().popupNotEnough;
 		// The shop's pack slots read offers 0 to 5 in this order; each offer runs for 24 hours.
 		scene.Get<PopupOfferController> ().levelOffer = new List<LevelOffer> {
-			Offer<PackOneTimePurchase> ("SKU_ONE_TIME_PURCHSE"), Offer<PackX2Gold> ("SKU_X2GOLD"), Offer<PackUnlock5> ("SKU_UNLOCK5"),
-			Offer<PackDark1> (null), Offer<PackPhoenix1> (null), Offer<PackUnlockAll8> ("SKU_UNLOCKALL"),
-			Offer<PackGold1> ("SKU_GOLD1"), Offer<PackGold2> ("SKU_GOLD2"), Offer<PackGold3> ("SKU_GOLD3"),
-			Offer<PackGold4> ("SKU_GOLD4"), Offer<PackGold5> ("SKU_GOLD5"), Offer<PackGold6> ("SKU_GOLD6"),
-			Offer<PackGoldX5Item> ("SKU_GOLD_X5ITEM"), Offer<PackGem2> ("SKU_GEM2"), Offer<PackGem5> ("SKU_GEM5"),
-			Offer<PackStarfall5> ("SKU_STARFALL5"), Offer<PackDeathWing3> ("SKU_DEATH3"), Offer<PackNightmare4> ("SKU_NIGHTMARE4"),
-			Offer<PackThunder8> ("SKU_THUNDER8"), Offer<PackSharpBlade2> ("SKU_SHARPBLADE2"), Offer<PackPhoenix8> ("SKU_PHOENIX8"),
-			Offer<PackDark8> ("SKU_DARK8")
+			Offer<PackOneTimePurchase> ("SKU_ONE_TIME_PURCHSE", "One-Time Pack"), Offer<PackX2Gold> ("SKU_X2GOLD", "X2 Gold"),
+			Offer<PackUnlock5> ("SKU_UNLOCK5", "Unlock 5 Spaceships"), Offer<PackDark1> (null, "Dark Buster"),
+			Offer<PackPhoenix1> (null, "Phoenix"), Offer<PackUnlockAll8> ("SKU_UNLOCKALL", "Unlock All Spaceships"),
+			Offer<PackGold1> ("SKU_GOLD1", "Gold Pack 1"), Offer<PackGold2> ("SKU_GOLD2", "Gold Pack 2"),
+			Offer<PackGold3> ("SKU_GOLD3", "Gold Pack 3"), Offer<PackGold4> ("SKU_GOLD4", "Gold Pack 4"),
+			Offer<PackGold5> ("SKU_GOLD5", "Gold Pack 5"), Offer<PackGold6> ("SKU_GOLD6", "Gold Pack 6"),
+			Offer<PackGoldX5Item> ("SKU_GOLD_X5ITEM", "Gold and Items"), Offer<PackGem2> ("SKU_GEM2", "Crystal Pack 2"),
+			Offer<PackGem5> ("SKU_GEM5", "Crystal Pack 5"), Offer<PackStarfall5> ("SKU_STARFALL5", "Starfall Pack"),
+			Offer<PackDeathWing3> ("SKU_DEATH3", "Death Wings Pack"), Offer<PackNightmare4> ("SKU_NIGHTMARE4", "Nightmare Pack"),
+			Offer<PackThunder8> ("SKU_THUNDER8", "Thunder Pack"), Offer<PackSharpBlade2> ("SKU_SHARPBLADE2", "Sharp Blade Pack"),
+			Offer<PackPhoenix8> ("SKU_PHOENIX8", "Phoenix Pack"), Offer<PackDark8> ("SKU_DARK8", "Dark Buster Pack")
 		};
 		foreach (LevelOffer offer in scene.Get<PopupOfferController> ().levelOffer) {
 			offer.time = 24f;
 		}
 		scene.Get<DailyBonusOffer> ().dailyOffers = new List<DailyOffer> {
-			Offer<GoldMinePack> ("SKU_GLOD_MINE"), Offer<InvinviblePack> ("SKU_INVINIBLE"),
-			Offer<PowerupPack> ("SKU_POWER_UP"), Offer<TreasurePack> ("SKU_TREASURE")
+			Offer<GoldMinePack> ("SKU_GLOD_MINE", "Gold Mine"), Offer<InvinviblePack> ("SKU_INVINIBLE", "Invincible"),
+			Offer<PowerupPack> ("SKU_POWER_UP", "Power Up"), Offer<TreasurePack> ("SKU_TREASURE", "Treasure")
 		};
 		foreach (Component c in menu) {
 			c.gameObject.SetActive (true);
@@ -138,7 +152,7 @@ public class GameScene
 		if (shop.popupSuccess.activeSelf) {
 			sb.AppendLine ("Popup: " + shop.txtSuccessContent.text);
 		}
-		if (shop.popupNotEnough.activeSelf || m.popupNotEnough.activeSelf) {
+		if (shop.popupNotEnough.activeSelf) {
 			sb.AppendLine ("Popup: not enough crystals");
 		}
 		return sb.ToString ();

@@ -74,6 +74,8 @@ public class MenuTests : MenuTest
 		Assert.Equal (40, Constants.GetCrystal ());
 		Assert.Equal (500, Constants.GetEnergy ());
 		Assert.Equal (10, PlayerPrefs.GetInt ("NumberBuyEnergy"));
+		scene.Get<UIListItem> ().okNotEnough.onClick.Invoke ();
+		Assert.False (m.popupNotEnough.activeSelf);
 	}
 
 	[Fact]

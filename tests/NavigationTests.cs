@@ -15,6 +15,7 @@ public class NavigationTests : MenuTest
 	{
 		GameScene scene = BuildWithoutTutorial ();
 		MenuEventListener menu = scene.Get<MenuEventListener> ();
+		menu.dailyOfferPanel.SetActive (false);
 		menu.btnSetting.onClick.Invoke ();
 		Assert.True (menu.panelSetting.activeSelf);
 		menu.back.onClick.Invoke ();
@@ -37,6 +38,7 @@ public class NavigationTests : MenuTest
 		GameScene scene = Build ();
 		MenuEventListener menu = scene.Get<MenuEventListener> ();
 		UITutorialController tutorial = scene.Get<UITutorialController> ();
+		menu.dailyOfferPanel.SetActive (false);
 		Assert.True (tutorial.panelDark.activeSelf);
 		menu.back.onClick.Invoke ();
 		Assert.False (menu.quitPanel.activeSelf);
@@ -54,11 +56,17 @@ public class NavigationTests : MenuTest
 	{
 		GameScene scene = BuildWithoutTutorial ();
 		MenuEventListener menu = scene.Get<MenuEventListener> ();
+		GameObject dailyOffer = scene.Get<DailyBonusOffer> ().panelDailyOffer;
+		Assert.True (dailyOffer.activeSelf);
 		menu.panelSetting.SetActive (true);
 		RateAppControl.instance.popup.SetActive (true);
 		menu.back.onClick.Invoke ();
 		Assert.False (RateAppControl.instance.popup.activeSelf);
+		Assert.True (dailyOffer.activeSelf);
+		menu.back.onClick.Invoke ();
+		Assert.False (dailyOffer.activeSelf);
 		Assert.True (menu.panelSetting.activeSelf);
+		Assert.False (menu.quitPanel.activeSelf);
 		menu.back.onClick.Invoke ();
 		Assert.False (menu.panelSetting.activeSelf);
 

@@ -25,10 +25,9 @@ public class PluginTests : MenuTest
 		Assert.Empty (ads);
 
 		List<string> inapp = new List<string> ();
-		scene.Get<PluginController> ().InappAndroidCodes = new List<string> { "gem1", "gem2", "gem3" };
 		PluginController.Instance.InappListenser += (type, value) => inapp.Add (type + " " + value);
-		StaticScriptor.BuyInappPurchase (2);
-		Assert.Equal (new[] { "INAPP_BUY_FAILED 2" }, inapp);
+		StaticScriptor.BuyInappPurchase (1);
+		Assert.Equal (new[] { "INAPP_BUY_FAILED 1" }, inapp);
 
 		Constants.currentLevel.Value = 23;
 		StaticScriptor.SendEventToFirebase ("startlevel");

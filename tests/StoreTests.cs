@@ -171,6 +171,8 @@ public class StoreTests : MenuTest
 		Assert.True (daily.panelDailyOffer.activeSelf);
 		Assert.Same (daily.dailyOffers [DateTime.Now.DayOfYear % 4], daily.dailyOfferPackage);
 		Assert.Equal ("$0.99", daily.txtPrice.text);
+		Assert.Equal (daily.dailyOfferPackage.namePackage, daily.txtNamePackage.text);
+		Assert.NotEmpty (daily.txtNamePackage.text);
 
 		daily.panelDailyOffer.SetActive (false);
 		scene.Get<DailyRewardController> ().ShowDailyOffer ();

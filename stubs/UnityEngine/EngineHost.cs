@@ -52,6 +52,7 @@ namespace UnityEngine
 
 		// The scene stand-in: null (or empty) public/[SerializeField] fields of engine types get fresh objects named after the field.
 		// A GameObject field starts inactive, as a scene's panels and popups do until a script shows them; a component's object is active.
+		// A null serialized list or array of any other element type becomes an empty one, as Unity's serializer never leaves it null.
 		public static void Fill (Component c, int arrayLength = 12)
 		{
 			for (Type t = c.GetType (); t != typeof (Component); t = t.BaseType)
@@ -71,6 +72,10 @@ namespace UnityEngine
 						f.SetValue (c, list);
 					} else if (Fillable (ft) && (value == null || (value is Object o && o == null)))
 						f.SetValue (c, Make (ft, f.Name));
+					else if (value == null && ft.IsArray)
+						f.SetValue (c, Array.CreateInstance (ft.GetElementType (), 0));
+					else if (value == null && ft.IsGenericType && ft.GetGenericTypeDefinition () == typeof (List<>))
+						f.SetValue (c, Activator.CreateInstance (ft));
 				}
 		}
 
