@@ -72,10 +72,11 @@ public class GameScene
 			scene.Add<IndexPlaneUpdate> (), scene.Add<UIUpgradeControl> (), scene.Add<UpgradeRankController> (),
 			scene.Add<SpinWheel> (), scene.Add<DailyMission> (), scene.Add<UIUpgradeItem> (),
 			scene.Add<RecommendControl> (), scene.Add<VipController> (), scene.Add<BoxController> (),
-			scene.Add<UIListItem> (), scene.Add<MenuEventListener> (), scene.Add<UIItemControl> ()
+			scene.Add<UIListItem> (), scene.Add<MenuEventListener> (), scene.Add<UIItemControl> (), scene.Add<ScrollSnapRect> ()
 		};
 		scene.Get<SocialController> ().uiLevelOffer = scene.Get<UILevelOffer> ();
 		scene.Get<MenuEventListener> ().dailyMissionPanel = scene.Get<DailyMission> ();
+		scene.Get<MenuEventListener> ().planeScroller = scene.Get<ScrollSnapRect> ();
 		// One daily-offer panel and one not-enough popup, which both scripts reference.
 		scene.Get<MenuEventListener> ().dailyOfferPanel = scene.Get<DailyBonusOffer> ().panelDailyOffer;
 		scene.Get<MenuEventListener> ().popupNotEnough = scene.Get<UIListItem> ().popupNotEnough;

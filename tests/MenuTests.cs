@@ -24,6 +24,27 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
+	public void PagingSelectsThePlaneThatTheMenuShowsAndUnlocks ()
+	{
+		Constants.SetLevelPlane (2, 2);
+		Constants.SetCardCollectPlane (2, 31);
+		GameScene scene = Build ();
+		MenuEventListener m = scene.Get<MenuEventListener> ();
+		scene.Tap ("ScrollSnapRect.PreviousScreen");
+		scene.Tap ("ScrollSnapRect.NextScreen");
+		scene.Tap ("ScrollSnapRect.NextScreen");
+		Assert.Equal (3, Constants.currentPlane.Value);
+		Assert.Equal ("Sharpblade Lv.2", m.NamePlane.GetComponent<Text> ().text);
+		Assert.Equal ("31/30", m.txtCardRequire.text);
+		Assert.True (m.lockPlane.activeSelf);
+
+		m.buyPlane.onClick.Invoke ();
+		Assert.Equal (1, Constants.GetLockPlane (2));
+		Assert.Equal (0, Constants.GetLockPlane (1));
+		Assert.False (m.lockPlane.activeSelf);
+	}
+
+	[Fact]
 	public void UnlockingWithCardsCarriesTheRestOverOrSaysNotEnough ()
 	{
 		Constants.SetCardCollectPlane (2, 35);
