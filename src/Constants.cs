@@ -64,6 +64,20 @@ public static class Constants {
 	public static void SaveCrystal () => SetCrystal (lastCrystal.Value);
 	public static void SaveEnergy () => SetEnergy (energyToPlay.Value);
 
+	/// <summary>
+	/// Copies the stored gold, crystals, energy and items into the runtime values, as the menu's
+	/// SetData does, for a reward that was written only to the store.
+	/// </summary>
+	public static void LoadRuntimeValues ()
+	{
+		totalRocketClick.Value = GetRocket ();
+		totalSupportClick.Value = GetSupport ();
+		totalShieldClick.Value = GetShield ();
+		lastCoin.Value = GetGold ();
+		lastCrystal.Value = GetCrystal ();
+		energyToPlay.Value = GetEnergy ();
+	}
+
 	public static int GetRocket () => Get ("Rocket");
 	public static void SetRocket (int value) => Set ("Rocket", value);
 	public static int GetSupport () => Get ("Support");

@@ -44,6 +44,7 @@ public class DailyBonusOffer : MonoBehaviour
 	public void BuySuccessDailyOffer ()
 	{
 		dailyOfferPackage.ResultDailyOffer ();
+		Constants.LoadRuntimeValues ();
 		panelDailyOffer.SetActive (false);
 		if (MenuEventListener.instance != null) {
 			MenuEventListener.instance.UpdateText ();

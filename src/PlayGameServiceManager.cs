@@ -33,6 +33,7 @@ public class PlayGameServiceManager: Singleton<PlayGameServiceManager>
   void Start()
   {
     strBuilder = new StringBuilder();
+    APIKey = Application.platform == RuntimePlatform.IPhonePlayer ? iOSApiKey : androidApiKey;
 
   }
 

@@ -104,6 +104,7 @@ public class PopupOfferController : MonoBehaviour
 	public void BuySuccessLevelOffer ()
 	{
 		levelOfferPackage.ResultDailyOffer ();
+		Constants.LoadRuntimeValues ();
 		SetOfferPurchased (levelOffer.IndexOf (levelOfferPackage), 1);
 		CheckTimeOffer ();
 		SocialController.instance.uiLevelOffer.CloseOffer ();

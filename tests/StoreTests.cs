@@ -112,6 +112,23 @@ public class StoreTests : MenuTest
 	}
 
 	[Fact]
+	public void PaidDailyOfferItemsStayAfterAShopPurchaseOfThatItem ()
+	{
+		Constants.SetRocket (2);
+		Constants.SetCrystal (25);
+		GameScene scene = Build ();
+		DailyBonusOffer daily = scene.Get<DailyBonusOffer> ();
+		daily.dailyOfferPackage = daily.dailyOffers.Find (o => o is PowerupPack);
+		daily.BuyOffer ();
+		UnityPurchasing.PayForTest ("com.miralio.galaxy.powerup");
+		Assert.Equal (22, Constants.GetRocket ());
+
+		scene.Get<UIListItem> ().BuyItemClick (1);
+		Assert.Equal (25, Constants.GetRocket ());
+		Assert.Equal (15, Constants.GetCrystal ());
+	}
+
+	[Fact]
 	public void OffersRunForTheirHoursThenTheNextStartsAndBuyingEndsOne ()
 	{
 		GameScene scene = Build ();
