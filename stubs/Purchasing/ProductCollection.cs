@@ -5,7 +5,7 @@ namespace UnityEngine.Purchasing
 {
 	public class ProductCollection
 	{
-		public Product[] all { get; internal set; }
+		public Product[] all { get; private set; }
 
 		internal ProductCollection (Product[] all)
 		{

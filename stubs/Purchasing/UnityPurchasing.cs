@@ -30,17 +30,16 @@ namespace UnityEngine.Purchasing
 		/// </summary>
 		public static void PayForTest (string productId, DateTime? purchaseTime = null)
 		{
-			if (store != null && store.products.WithID (productId) == null) {
+			Product product = store == null ? null : store.products.WithID (productId);
+			if (store != null && product == null) {
 				return;
 			}
 			owned [productId] = purchaseTime ?? DateTime.UtcNow;
 			pending.Add (productId);
-			if (store == null) {
-				return;
+			if (product != null) {
+				product.receipt = ReceiptFor (product.definition);
+				DeliverPending ();
 			}
-			Product product = store.products.WithID (productId);
-			product.receipt = ReceiptFor (product.definition);
-			DeliverPending ();
 		}
 
 		/// <summary>
