@@ -658,10 +658,10 @@ public class MenuEventListener : MonoBehaviour
 		count++;
 		if (count >= 3) {
 			Constants.LevelFull = true;
-		}
-		for (int i = 0; i < 60; i++) {
-			Constants.SetLevelCompleted (59);
-			Constants.SetLevelStar (i, 3);
+			for (int i = 0; i < 60; i++) {
+				Constants.SetLevelCompleted (59);
+				Constants.SetLevelStar (i, 3);
+			}
 		}
 	}
 
@@ -764,11 +764,6 @@ public class MenuEventListener : MonoBehaviour
 			Constants.energyPlane.Value = LoadJsonUpgrade.instance.GetEnergyPlaneByLevel (indexLevelPlane);
 			isBackClick = true;
 			LoadingScreen.SCENE = "SelectLevel";
-			if (SceneFading.Instance != null) {
-				SceneFading.Instance.LoadLevel ("SelectLevel");
-			} else {
-				SceneManager.LoadScene ("SelectLevel");
-			}
 			if (SceneFading.Instance != null) {
 				SceneFading.Instance.LoadLevel ("SelectLevel");
 			}
@@ -1443,6 +1438,7 @@ public class MenuEventListener : MonoBehaviour
 		if (Constants.GetCrystal () >= price) {
 			int cost = Constants.GetCrystal () - price;
 			Constants.SetCrystal (cost);
+			Constants.lastCrystal.Value = cost;
 			Constants.AddEnergy (100);
 			Constants.SaveEnergy ();
 			DialogSocial.instance.ShowDialog ("100 ENERGY SUCCESSFULLY RECEIVED !");

@@ -23,6 +23,8 @@ public class TestEffText : MonoBehaviour
 
     void OnEnable()
     {
+        LeanTween.cancel(this.gameObject);
+
         // Scale and colour are reset on every enable so that a reused effect always starts from
         // the same state.
         this.transform.localScale = Vector3.one / 10;

@@ -97,6 +97,25 @@ public class MenuTests : MenuTest
 		Assert.Equal (10, PlayerPrefs.GetInt ("NumberBuyEnergy"));
 		scene.Get<UIListItem> ().okNotEnough.onClick.Invoke ();
 		Assert.False (m.popupNotEnough.activeSelf);
+
+		// The button judges the next price by the crystals left after the buy.
+		Constants.SetCrystal (65);
+		scene.Tap ("MenuEventListener.BuyEnergy");
+		Assert.Equal (5, Constants.GetCrystal ());
+		Assert.Same (m.disableBtnEnegry, m.btnEnegry.sprite);
+	}
+
+	[Fact]
+	public void HackLevelMarksEveryLevelDoneOnlyOnTheThirdTap ()
+	{
+		MenuEventListener m = Build ().Get<MenuEventListener> ();
+		m.hackLevel.onClick.Invoke ();
+		Assert.Equal (0, Constants.GetStar ());
+		Assert.Equal (0, Constants.GetLevelCompleted ());
+		m.hackLevel.onClick.Invoke ();
+		m.hackLevel.onClick.Invoke ();
+		Assert.Equal (180, Constants.GetStar ());
+		Assert.Equal (59, Constants.GetLevelCompleted ());
 	}
 
 	[Fact]

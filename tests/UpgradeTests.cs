@@ -13,8 +13,9 @@ public class UpgradeTests : MenuTest
 		Assert.Equal (175, Constants.attackPlane.Value);
 		Assert.Equal (160, Constants.defendPlane.Value);
 		Assert.Equal (130, Constants.energyPlane.Value);
-		// Without a fading object the menu asks for "SelectLevel", then "Loading", which loads SCENE.
+		// Without a fading object the menu asks once, for "Loading", which loads SCENE.
 		Assert.Equal ("Loading", EngineHost.LoadedScene);
+		Assert.Equal (1, EngineHost.ScenesLoaded);
 		new GameObject ("Loading").AddComponent<LoadingScreen> ();
 		EngineHost.Step ();
 		Assert.Equal ("SelectLevel", EngineHost.LoadedScene);

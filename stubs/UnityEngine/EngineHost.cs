@@ -17,6 +17,7 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get; internal set; }
 		public static string LoadedScene { get; internal set; }
+		public static int ScenesLoaded { get; internal set; }
 
 		public static void SetPlatform (RuntimePlatform p) => Application.platform = p;
 
@@ -105,6 +106,7 @@ namespace UnityEngine
 			Application.platform = RuntimePlatform.Android;
 			QuitRequested = false;
 			LoadedScene = null;
+			ScenesLoaded = 0;
 			Screen.SetResolution (Screen.DefaultWidth, Screen.DefaultHeight, true);
 			AudioListener.pause = false;
 		}

@@ -50,7 +50,8 @@ namespace ALLATRO.Sdk.Services.PlayerData
       {
         localDataController = new LocalDataController(this);
       }
-      localDataController.Load(1, 1);
+      this.playerId = playerId;
+      localDataController.Load(1, playerId);
     }
      
     #region IPlayerData
@@ -61,7 +62,7 @@ namespace ALLATRO.Sdk.Services.PlayerData
       {
         localDataController = new LocalDataController(this);
       }
-      localDataController.Load(1, 1);
+      localDataController.Load(1, playerId);
       // 404 with null data when nothing is saved yet.
       Snapshot snapshot = localDataController.GetSnapshot();
       if (onLoad != null)
@@ -78,8 +79,8 @@ namespace ALLATRO.Sdk.Services.PlayerData
         {
           string dataToSave = null;
 
-          // The same ids (1, 1) as Initialize and LoadPlayerData read with.
-          localDataController.Save(playerData, 1, 1, out dataToSave);
+          // The same ids (1, playerId) as Initialize and LoadPlayerData read with.
+          localDataController.Save(playerData, 1, playerId, out dataToSave);
           if (onSave != null)
           {
             onSave(200);
