@@ -407,7 +407,7 @@ public class MenuEventListener : MonoBehaviour
 	/// Runs 2 s after Start. In local hours 7–10 and 17–19, a one-time flag per window grants cards
 	/// for one random plane: 10 in the morning, 15 in the evening.
 	/// </summary>
-	IEnumerator WaitReceiveEnergy ()
+	IEnumerator WaitReceiveCard ()
 	{
 		yield return new WaitForSeconds (2f);
 		if (DateTime.Now.Hour >= 7 && DateTime.Now.Hour < 11) {
@@ -467,7 +467,7 @@ public class MenuEventListener : MonoBehaviour
 		Singleton<DataManager>.Instance.PlayerDataManager.RegisterListener (OnLoad, OnSave, OnDataConflict);
 		Constants.loseCount = 0;
 		LoadMoreGame ();
-		StartCoroutine (WaitReceiveEnergy ());
+		StartCoroutine (WaitReceiveCard ());
 		// The stored high score becomes the larger of the local total and the best score from
 		// SocialController.
 		if (Constants.GetTotalHighScore () > SocialController.instance.GetBestScoreReal ()) {
