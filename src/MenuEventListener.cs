@@ -1436,9 +1436,9 @@ public class MenuEventListener : MonoBehaviour
 	void CheckBuyEnergy (int price)
 	{
 		if (Constants.GetCrystal () >= price) {
-			int cost = Constants.GetCrystal () - price;
-			Constants.SetCrystal (cost);
-			Constants.lastCrystal.Value = cost;
+			int crystalLeft = Constants.GetCrystal () - price;
+			Constants.SetCrystal (crystalLeft);
+			Constants.lastCrystal.Value = crystalLeft;
 			Constants.AddEnergy (100);
 			Constants.SaveEnergy ();
 			DialogSocial.instance.ShowDialog ("100 ENERGY SUCCESSFULLY RECEIVED !");
