@@ -24,13 +24,11 @@ public class AuthenticationScript : MonoBehaviour
 
   private string GetUniqueID()
   {
-    string deviceID;
     AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
     AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
     AndroidJavaObject obj_Resolver = obj_Activity.Call<AndroidJavaObject>("getContentResolver");
     AndroidJavaClass cls_Secure = new AndroidJavaClass("android.provider.Settings$Secure");
-    deviceID = cls_Secure.CallStatic<string>("getString", obj_Resolver, "android_id");
-    return deviceID;
+    return cls_Secure.CallStatic<string>("getString", obj_Resolver, "android_id");
   }
 
   private void OnAuthenticateAccountSuccess(string accessToken, long userId)

@@ -538,8 +538,7 @@ public class MenuEventListener : MonoBehaviour
 
 	bool TryToshowAds (int firstChoice, int secondChoice, int thirdChoice)
 	{
-		bool isSuccess = true;
-		return isSuccess;
+		return true;
 	}
 
 		/// <summary>

@@ -158,7 +158,7 @@ public class PlayGameServiceManager: Singleton<PlayGameServiceManager>
     strBuilder.Append(accessToken);
     Debug.Log("CheckYoutubeSubscription channelId :" + channelId);
 
-    BestHTTP.HTTPRequest request = new BestHTTP.HTTPRequest(new System.Uri((strBuilder.ToString())), BestHTTP.HTTPMethods.Get, CheckYoutubeSubscriptionCallback);
+    BestHTTP.HTTPRequest request = new BestHTTP.HTTPRequest(new System.Uri(strBuilder.ToString()), BestHTTP.HTTPMethods.Get, CheckYoutubeSubscriptionCallback);
     request.Send();
   }
 
