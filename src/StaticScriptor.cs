@@ -138,7 +138,7 @@ public class StaticScriptor  {
 			if (!(isCancelBanner) ) {
 				PluginController.Instance.GoogleAdsBanner.SetAdsShow ( false );
 			}
-			PluginController.Instance.GoogleAdsReward.RequestAds ( 0 );
+			PluginController.Instance.GoogleAdsReward.RequestAds ( REWARD_IN_GAME_OVER );
 			// Returns before RemoveAds so the banner is not shown again during gameplay.
 			return;
 		}
